@@ -1,0 +1,9 @@
+namespace Rendario.Applications.SAL.Beams
+{
+    public enum BeamType
+    {
+        Electron,
+        Ion,
+        ElectronFlood
+    }
+}

@@ -1,0 +1,7 @@
+namespace Rendario.Applications.SAL.Beams
+{
+    public interface IBeamDeceleration
+    {
+        bool IsAvailable { get; }
+    }
+}

@@ -1,0 +1,9 @@
+namespace Rendario.Common.Metadata
+{
+    public enum DetectorType
+    {
+        ETD,
+        TLD,
+        ICE
+    }
+}
