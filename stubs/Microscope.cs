@@ -30,8 +30,9 @@ namespace Rendario.Applications.SAL
                 switch (words[0])
                 {
                     case "beam":
-                        microscope.Beams.AvailableBeams.Add(Parse<BeamType>(words[1]));
-                        beams[Parse<BeamType>(words[1])] = new DescribedBeam();
+                        BeamType beamType = Parse<BeamType>(words[1]);
+                        microscope.Beams.AvailableBeams.Add(beamType);
+                        beams[beamType] = new DescribedBeam();
                         break;
                     case "resolution":
                         beams[Parse<BeamType>(words[1])].Scanning.Resolutions.Add(words[2]);
